@@ -1,0 +1,7 @@
+namespace StarterAssets.Interactions
+{
+    public interface IInteractable
+    {
+        void Interact();
+    }
+}
