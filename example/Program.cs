@@ -81,7 +81,7 @@ static GameObject NewInteractable(string name, float x, float z)
 static void NewButton(string name, GameObject parent, Action onClick) =>
     new GameObject(name) { transform = { parent = parent?.transform } }.AddComponent<Button>().onClick.AddListener(onClick);
 
-// As Unity's loader sets a private [SerializeField] field.
+// As Unity's loader sets a [SerializeField] field.
 static void SetField(object script, string field, object value) =>
     script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
 
@@ -89,7 +89,7 @@ public static class Host
 {
     const float frameTime = 1 / 16f;
 
-    // Plays a command's frames, feeding a move to the player as its controller would.
+    // Plays a command; a move is fed to the player each frame, as by its controller.
     public static string Do(params string[] word)
     {
         float seconds = frameTime;
@@ -115,7 +115,7 @@ public static class Host
     }
 
     static string State() => $"{Engine.scene} | cursor {Cursor.lockState} | time {Time.timeScale}"
-        + (Engine.Active<FinalFrame>().FirstOrDefault() is not FinalFrame frame ? "" : $" | player {Player().position} heading {Heading(Player())}"
+        + (Engine.Active<FinalFrame>() is not [var frame] ? "" : $" | player {Player().position} heading {Heading(Player())}"
             + $" | canvases {string.Join(",", Engine.objects.Where(o => o.activeInHierarchy && o.name.EndsWith("Canvas")).Select(o => o.name))}"
             + $" | frame \"{frame.TMP.text}\" turn {Heading(frame.transform.parent)}"
             + $" | respawn {Engine.Active<MortPerso>()[0].checkpoint.gameObject.name}"

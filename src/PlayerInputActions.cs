@@ -1,6 +1,6 @@
 using UnityEngine.InputSystem;
 
-// Stands in for the class that the Input System generates from the input asset.
+// Plainest form of the class generated from the input asset.
 public class PlayerInputActions
 {
     public PlayerActions Player = new PlayerActions();

@@ -86,7 +86,7 @@ public struct LayerMask { public int value; }
 public struct RaycastHit { public Transform transform; }
 public record struct Vector2(float x, float y);
 public static class Time { public static float timeScale = 1, deltaTime; }
-public static class Cursor { public static bool visible; public static CursorLockMode lockState; }
+public static class Cursor { public static bool visible = true; public static CursorLockMode lockState; }
 public static class Input { public static bool GetKeyDown(KeyCode key) => Engine.pressed.Contains(key); }
 public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 public static class Debug { public static void LogWarning(object message) => Console.WriteLine(message); }
@@ -166,7 +166,6 @@ public struct Quaternion(System.Numerics.Quaternion value)
     }
 }
 
-// The host's side.
 public static class Engine
 {
     public static readonly Dictionary<string, Action> scenes = new();

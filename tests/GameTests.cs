@@ -5,13 +5,15 @@ using Xunit;
 
 public class GameTests
 {
+    readonly StringWriter log = new();
+
     public GameTests()
     {
         Console.SetIn(new StringReader(""));
+        Console.SetOut(log);
         typeof(Host).Assembly.EntryPoint.Invoke(null, [new string[0]]);
     }
 
-    // Plays the commands, then finds each part in the state.
     static void After(string commands, params string[] parts)
     {
         string state = null;
@@ -26,10 +28,8 @@ public class GameTests
         After("escape", "cursor None | time 0", "PauseCanvas");
         After("escape", "cursor Locked | time 1", "canvases  |");
         After("escape, click Continue, escape, click Home", "Menu | cursor None | time 1");
-        bool quit = false;
-        Application.quitting += () => quit = true;
         After("click Quit");
-        Assert.True(quit);
+        Assert.Contains("Application.Quit", log.ToString());
     }
 
     [Fact]
@@ -67,7 +67,7 @@ public class GameTests
     [Fact]
     public void ForwardInputMovesAlongTheHeadingLeavingFlatFootprints()
     {
-        // One each half second; the last lies face down where the player stands.
+        // One each half second, the last face down at the player.
         After("click Play, turn 90, move 0 1 1, wait 0.5", "player (5.00, 0.00, ", "footprints 3");
         var footprint = Engine.objects.FindLast(o => o.name == "TracePas(Clone)").transform;
         Assert.Equal("(5.00, 0.01", footprint.position.ToString()[..11]);
@@ -76,9 +76,12 @@ public class GameTests
     }
 
     [Fact]
-    public void AmbientSoundPlaysEachInterval()
+    public void AmbientSoundPlaysEachIntervalAndWarnsWhenEmpty()
     {
         After("click Play, wait 59", "sounds 0");
         After("wait 1", "sounds 1");
+        Engine.Active<bruit_ambiant>()[0].sounds.Clear();
+        After("wait 60");
+        Assert.Contains("La liste de sons est vide !", log.ToString());
     }
 }
