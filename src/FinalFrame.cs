@@ -57,7 +57,7 @@ public class FinalFrame : MonoBehaviour, IInteractable
         }
         else
         {
-            TMP.text = AvecLivre[indexTextAvecLivre];
+            if (indexTextAvecLivre < nbTextAvecLivre) TMP.text = AvecLivre[indexTextAvecLivre];
             indexTextAvecLivre++;
 
             // Opens only once, when the last line has been shown.

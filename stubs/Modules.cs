@@ -13,7 +13,7 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.InputSystem
 {
-    public class InputAction(string name = null, string binding = null)
+    public class InputAction(string name, string binding)
     {
         internal static readonly System.Collections.Generic.List<InputAction> enabled = new();
         public event Action<CallbackContext> performed;

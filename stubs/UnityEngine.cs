@@ -71,7 +71,6 @@ public class MonoBehaviour : Component
     public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
 }
 
-// Counts down scaled time.
 public class WaitForSeconds(float seconds) { internal float seconds = seconds; }
 public class ScriptableObject : Object { }
 public class Texture2D : Object { }
@@ -115,7 +114,6 @@ public static class Application
 
 public class CharacterController : Component
 {
-    // Tells the mover's scripts of a trigger entered.
     public void Move(Vector3 motion)
     {
         var before = Physics.Within(transform.position);

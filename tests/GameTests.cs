@@ -50,7 +50,8 @@ public class GameTests
         After("click Play, turn -90, e, e", "frame \"Sans livre 2\"");
         After("e", "frame \"Sans livre 1\"");
         After("turn 90, e, turn -90, e, e", "frame \"Avec livre 2\" turn 0");
-        After("e", "frame \"Avec livre 3\" turn -90");
+        After("e, e", "frame \"Avec livre 3\" turn -90");
+        Assert.DoesNotContain("Exception", log.ToString());
     }
 
     [Fact]
