@@ -26,7 +26,7 @@ public class SpawnerSpritePas : MonoBehaviour
         // Tilted 90 degrees about X, relative to the player's rotation.
         Quaternion tracedePasRotation = player.rotation * Quaternion.Euler(90, 0, 0);
 
-        GameObject tracedePasInstance = Instantiate(tracePas, player.position + offset, tracedePasRotation);
+        Instantiate(tracePas, player.position + offset, tracedePasRotation);
 
         // Reset to zero, so time past delaiSpawn is dropped.
         counter = 0f;
